@@ -123,9 +123,7 @@ namespace TaskPoolTray
                     }
                 }
                 allFilters = serverFilters.ToDictionary(f => f.id);
-                // Mono writes a reference-type setting only once it has been assigned.
-                Settings.Default.filters = filters;
-                Settings.Default.Save();
+                SaveSettings();
             }
         }
 
@@ -185,6 +183,13 @@ namespace TaskPoolTray
             }
         }
 
+        private static void SaveSettings()
+        {
+            // Mono writes a reference-type setting only once it has been assigned.
+            Settings.Default.filters = Settings.Default.filters;
+            Settings.Default.Save();
+        }
+
         private void ShowSettings(object sender, EventArgs e)
         {
             using (ConfigurationDialog dialog = new ConfigurationDialog())
@@ -205,8 +210,7 @@ namespace TaskPoolTray
                 lock (settingsLock)
                 {
                     dialog.SaveConfig(Settings.Default, allFilters, selectedFilters);
-                    Settings.Default.filters = Settings.Default.filters;
-                    Settings.Default.Save();
+                    SaveSettings();
                 }
                 ApplyStartOnStartup(Settings.Default.startOnStartup);
                 RestartTimers();
