@@ -311,10 +311,13 @@ namespace TaskPoolTray {
             // "Pool" maps to Color.Empty, whose alpha is zero, so only the swatch outline is
             // drawn. Any other non-default value is looked up by colour name.
             Color itemColor = itemValue.Equals(POOL_COLOR) ? Color.Empty : ( !itemValue.Equals(defaultString) ? Color.FromName(itemValue) : defaultColor);
-            g.FillRectangle(new SolidBrush(itemColor), colorRec);
+            using(SolidBrush itemBrush = new SolidBrush(itemColor)) {
+                g.FillRectangle(itemBrush, colorRec);
+            }
             g.DrawRectangle(SystemPens.WindowText, colorRec);
 
             g.DrawString(itemValue, this.Font, brush, textRec, strFormat);
+            strFormat.Dispose();
         }
 
         private void ConfigurationDialog_Load(Object sender, EventArgs e) {
