@@ -213,7 +213,7 @@ namespace TaskPoolTray {
 
         private void dgvFilters_CellPainting(Object sender, DataGridViewCellPaintingEventArgs e) {
             // A negative row index is the header row, which keeps its default painting.
-            if(e.RowIndex >= 0 && (e.ColumnIndex == ((DataGridViewComboBoxColumn)dgvFilters.Columns["textColor"]).Index || e.ColumnIndex == ((DataGridViewComboBoxColumn)dgvFilters.Columns["backColor"]).Index)) {
+            if(e.RowIndex >= 0 && (e.ColumnIndex == dgvFilters.Columns["textColor"].Index || e.ColumnIndex == dgvFilters.Columns["backColor"].Index)) {
                 e.PaintBackground(e.ClipBounds, true);
                 DataGridViewComboBoxColumn dgvCol = ((DataGridViewComboBoxColumn)dgvFilters.Columns[e.ColumnIndex]);
 
@@ -232,7 +232,7 @@ namespace TaskPoolTray {
         }
 
         private void dgvFilters_CellClick(Object sender, DataGridViewCellEventArgs e) {
-            if(e.RowIndex >= 0 && (e.ColumnIndex == ((DataGridViewComboBoxColumn)dgvFilters.Columns["textColor"]).Index || e.ColumnIndex == ((DataGridViewComboBoxColumn)dgvFilters.Columns["backColor"]).Index)) {
+            if(e.RowIndex >= 0 && (e.ColumnIndex == dgvFilters.Columns["textColor"].Index || e.ColumnIndex == dgvFilters.Columns["backColor"].Index)) {
                 dgvFilters.Rows[e.RowIndex].Cells[e.ColumnIndex].Selected = true;
                 // Entering edit mode and dropping the list down lets one click open the colour
                 // choices.
@@ -249,18 +249,18 @@ namespace TaskPoolTray {
                     // handler is removed before it is added again. Otherwise each edit would
                     // attach one more DrawItem handler.
                     if(cb.Items.Contains(POOL_COLOR)) {
-                        ((ComboBox)e.Control).DrawItem -= new DrawItemEventHandler(ConfigurationDialog_DrawItemTextColors);
+                        cb.DrawItem -= new DrawItemEventHandler(ConfigurationDialog_DrawItemTextColors);
                     } else {
-                        ((ComboBox)e.Control).DrawItem -= new DrawItemEventHandler(ConfigurationDialog_DrawItemBackColors);
+                        cb.DrawItem -= new DrawItemEventHandler(ConfigurationDialog_DrawItemBackColors);
                     }
                 } catch(Exception) {
                     // Ignore exc
                 }
 
                 if(cb.Items.Contains(POOL_COLOR)) {
-                    ((ComboBox)e.Control).DrawItem += new DrawItemEventHandler(ConfigurationDialog_DrawItemTextColors);
+                    cb.DrawItem += new DrawItemEventHandler(ConfigurationDialog_DrawItemTextColors);
                 } else {
-                    ((ComboBox)e.Control).DrawItem += new DrawItemEventHandler(ConfigurationDialog_DrawItemBackColors);
+                    cb.DrawItem += new DrawItemEventHandler(ConfigurationDialog_DrawItemBackColors);
                 }
             }
         }
