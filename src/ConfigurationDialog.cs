@@ -208,7 +208,7 @@ namespace TaskPoolTray {
             string productsVersion = TaskpoolApplicationContext.GetProductVersion();
             // The label shows the product version, or the resource text when no version is
             // available.
-            this.lbProductVersion.Text = PRODUCT_VERSION_LABEL + (Utils.isEmpty(TaskpoolApplicationContext.GetProductVersion()) ? rm.GetString("settings.productVersion", ci) : productsVersion);
+            this.lbProductVersion.Text = PRODUCT_VERSION_LABEL + (Utils.isEmpty(productsVersion) ? rm.GetString("settings.productVersion", ci) : productsVersion);
         }
 
         private void dgvFilters_CellPainting(Object sender, DataGridViewCellPaintingEventArgs e) {
